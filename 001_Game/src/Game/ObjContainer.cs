@@ -1,0 +1,89 @@
+using System.Collections.Generic;
+using System.Collections;
+
+namespace Game
+{
+    /// <summary>
+    /// Klasa reprezentujaca pojemnik na rozne obiekty
+    /// </summary>
+    public class ObjContainer
+    {
+        /// <summary>
+        /// Dodawanie do kontenera
+        /// </summary>
+        /// <param name="obj">Dodawany obiekt</param>
+        public void Add(GameObj obj)
+        {
+            // The player is placed at index 0, which is where FollowedObj reads from.
+            if (obj is BackgroundObj) backgroundobjects.Add(obj);
+            else if (obj is Player) AddFollowed(obj);
+            else objects.Add(obj);
+        }
+        /// <summary>
+        /// Dodajnaie obiektu do sledzenia - pierwsza na liscie
+        /// </summary>
+        /// <param name="obj">Dodawany obiekt</param>
+        public void AddFollowed(GameObj obj)
+        {
+            objects.Insert(0, obj);
+        }
+        /// <summary>
+        /// Oznacza obiekt do usuniecia
+        /// </summary>
+        /// <param name="obj">Obiekt do usuniecia</param>
+        public void Del(GameObj obj)
+        {
+            // Removal is deferred until Update, so the object list is not changed while it is
+            // being enumerated.
+            toremove.Add(obj);
+        }
+        /// <summary>
+        /// Czysci liste obiektow
+        /// </summary>
+        public void ClearObjects()
+        {
+            objects.Clear();
+        }
+        /// <summary>
+        /// Usuwa pierszy obiekt
+        /// </summary>
+        public void DelFollowed()
+        {
+            // List.RemoveAt throws if the list is empty.
+            objects.RemoveAt(0);
+        }
+        /// <summary>
+        /// Aktualizuje liste obiektow - usuwa oznaczone do usuniecia
+        /// </summary>
+        public void Update()
+        {
+            if (toremove.Count > 0)
+            {
+                // Only the main list is purged. Background objects marked here are never removed.
+                foreach (var obj in toremove) objects.Remove(obj);
+                toremove.Clear();
+            }
+        }
+        /// <summary>
+        /// Lista obiektow
+        /// </summary>
+        public IEnumerable Objects { get { foreach (var o in objects) yield return o; } }
+        /// <summary>
+        /// Lista obiektow tla
+        /// </summary>
+        public IEnumerable BackgroundObjects { get { foreach (var o in backgroundobjects) yield return o; } }
+        /// <summary>
+        /// Lista wszystkich obiektow
+        /// </summary>
+        public IEnumerable AllObjects { get { foreach (var o in backgroundobjects) yield return o; foreach (var o in objects) yield return o; } }
+
+        private List<GameObj> backgroundobjects = new List<GameObj>();
+        private List<GameObj> objects = new List<GameObj>();
+        private List<GameObj> toremove = new List<GameObj>();
+        /// <summary>
+        /// Obiekt sledzacy
+        /// </summary>
+        public GameObj FollowedObj { get { return objects[0]; } }
+
+    }
+}
