@@ -14,6 +14,7 @@ namespace Game
         /// <param name="obj">Dodawany obiekt</param>
         public void Add(GameObj obj)
         {
+            lastadded = obj;
             // The player is placed at index 0, which is where FollowedObj reads from.
             if (obj is BackgroundObj) backgroundobjects.Add(obj);
             else if (obj is Player) AddFollowed(obj);
@@ -84,6 +85,11 @@ namespace Game
         /// Obiekt sledzacy
         /// </summary>
         public GameObj FollowedObj { get { return objects[0]; } }
+        /// <summary>
+        /// Ostatnio dodany obiekt
+        /// </summary>
+        public GameObj LastAdded { get { return lastadded; } }
+        private GameObj lastadded;
 
     }
 }
