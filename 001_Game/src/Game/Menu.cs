@@ -471,6 +471,9 @@ namespace Game
             Settings.Default.DefaultPlayerName = playerName;
             Settings.Default.DefaultPlayerGender = isPlayerMale;
             Settings.Default.DefaultLevel = (int)level;
+            // Mono writes a setting not assigned in this run as empty, so each is assigned first.
+            foreach (System.Configuration.SettingsProperty p in Settings.Default.Properties)
+                Settings.Default[p.Name] = Settings.Default[p.Name];
             Settings.Default.Save();
 
             System.Windows.Forms.Application.ExitThread();

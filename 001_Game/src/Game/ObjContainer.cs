@@ -15,8 +15,10 @@ namespace Game
         public void Add(GameObj obj)
         {
             lastadded = obj;
+            // While Objects is being looped over, the object joins at Update, like a removal.
+            if (looping > 0) toadd.Add(obj);
             // The player is placed at index 0, which is where FollowedObj reads from.
-            if (obj is BackgroundObj) backgroundobjects.Add(obj);
+            else if (obj is BackgroundObj) backgroundobjects.Add(obj);
             else if (obj is Player) AddFollowed(obj);
             else objects.Add(obj);
         }
@@ -51,10 +53,11 @@ namespace Game
         public void DelFollowed()
         {
             // List.RemoveAt throws if the list is empty.
-            objects.RemoveAt(0);
+            if (looping > 0) toremove.Add(objects[0]);
+            else objects.RemoveAt(0);
         }
         /// <summary>
-        /// Aktualizuje liste obiektow - usuwa oznaczone do usuniecia
+        /// Aktualizuje liste obiektow - usuwa oznaczone do usuniecia, dodaje odlozone
         /// </summary>
         public void Update()
         {
@@ -64,11 +67,14 @@ namespace Game
                 foreach (var obj in toremove) objects.Remove(obj);
                 toremove.Clear();
             }
+            List<GameObj> added = toadd;
+            toadd = new List<GameObj>();
+            foreach (var obj in added) Add(obj);
         }
         /// <summary>
         /// Lista obiektow
         /// </summary>
-        public IEnumerable Objects { get { foreach (var o in objects) yield return o; } }
+        public IEnumerable Objects { get { looping++; try { foreach (var o in objects) yield return o; } finally { looping--; } } }
         /// <summary>
         /// Lista obiektow tla
         /// </summary>
@@ -81,6 +87,8 @@ namespace Game
         private List<GameObj> backgroundobjects = new List<GameObj>();
         private List<GameObj> objects = new List<GameObj>();
         private List<GameObj> toremove = new List<GameObj>();
+        private List<GameObj> toadd = new List<GameObj>();
+        private int looping = 0;
         /// <summary>
         /// Obiekt sledzacy
         /// </summary>
