@@ -474,6 +474,8 @@ namespace Game
 							m = new Map(w, h, ls, rs, nestx1, nestx2, nesty, f);
 						}
 						else m = new Map(w, h, ls, rs, f);
+						// A map without objects is one self-closing element, with no end tag.
+						if (xml.IsEmptyElement) break;
 					}
 					else if (xml.Name == eObject && m != null)
 					{

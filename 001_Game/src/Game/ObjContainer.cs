@@ -63,8 +63,7 @@ namespace Game
         {
             if (toremove.Count > 0)
             {
-                // Only the main list is purged. Background objects marked here are never removed.
-                foreach (var obj in toremove) objects.Remove(obj);
+                foreach (var obj in toremove) { objects.Remove(obj); backgroundobjects.Remove(obj); }
                 toremove.Clear();
             }
             List<GameObj> added = toadd;
@@ -92,7 +91,7 @@ namespace Game
         /// <summary>
         /// Obiekt sledzacy
         /// </summary>
-        public GameObj FollowedObj { get { return objects[0]; } }
+        public GameObj FollowedObj { get { return objects.Count > 0 ? objects[0] : null; } }
         /// <summary>
         /// Ostatnio dodany obiekt
         /// </summary>

@@ -467,6 +467,7 @@ namespace DravanoEd
                 {
                     edMap = null;
                     en = null;
+                    Aktualizuj();
                 }
             }
         }

@@ -519,6 +519,9 @@ namespace Game
 							map = new Map(w, h, l, r, nsx, nex, ny, fields);
 						} else
 							map = new Map(w, h, l, r, fields);
+						// A map without objects is one self-closing element, with no end tag.
+						if(xml.IsEmptyElement)
+							break;
 					}
 					else if(xml.Name == eObject && map != null) {
 						Vector objpos = Vector.Parse(xml.GetAttribute(aPos));
