@@ -312,6 +312,8 @@ namespace Graphics
 				if (!paused)
 				{
 					if (frame != null) frame();
+					// Quit ends the message loop in the frame, and Mono disposes the window at once.
+					if (gameform.IsDisposed) return;
 					updatefade();
 
 					System.Drawing.Graphics g = gameform.CreateGraphics();
