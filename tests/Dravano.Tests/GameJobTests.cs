@@ -363,10 +363,6 @@ namespace Dravano.Tests
                 Press(Keys.Divide, true);
                 Pass(Settings.Default.ChangeMapFadeTime * 1.5);
                 Assert.Equal(0, CurrentLevel.MapNo);
-                int enemies = Run(() => Objects.OfType<EnemyObj>().Count());
-                Press(Keys.E, true);
-                Assert.Equal(enemies + 1, Run(() => Objects.OfType<EnemyObj>().Count()));
-
                 Press(Keys.D1, true);
                 Assert.Equal(100, Run(() => Stones()));
                 Press(Keys.D5, true);
@@ -378,6 +374,11 @@ namespace Dravano.Tests
                 Assert.True(Run(() => Objects.Any(o => o is Particle)));
                 Press(Keys.R, true);
                 Assert.True(Run(() => CurrentPlayer.Pos.x) < 0.5);
+
+                // Enemies come at random places, where some die at once; map 0 of level 1 has none.
+                Key(Keys.ShiftKey, true);
+                WalkUntil(Keys.E, () => Objects.OfType<EnemyObj>().Any());
+                Key(Keys.ShiftKey, false);
             }
             finally { Run(() => Settings.Default.CheatsOn = false); }
         }

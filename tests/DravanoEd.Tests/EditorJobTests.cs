@@ -37,11 +37,11 @@ namespace DravanoEd.Tests
         {
             Click("nowyMenuItem");
             ClickModal("AddMap", NewMapOf(20, 9));
-            Assert.Equal(1, EdLevel.Maps.Count);
+            Assert.Single(EdLevel.Maps);
             Assert.Equal(20, EdMap.width);
             Assert.Equal(9, EdMap.height);
             ClickModal("dodajMenuItem", f => ((Button)Get(f, "Cancel")).PerformClick());
-            Assert.Equal(1, EdLevel.Maps.Count);
+            Assert.Single(EdLevel.Maps);
             ClickModal("InsertMap", NewMapOf(10, 5));
             Assert.Equal(new[] { 10, 20 }, EdLevel.Maps.Select(m => m.width).ToArray());
             Assert.Equal("1/2", Ui(() => Field<ToolStripTextBox>("MapNo").Text));
