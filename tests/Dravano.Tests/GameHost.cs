@@ -173,6 +173,15 @@ namespace Dravano.Tests
             Frames(frames);
         }
 
+        /// <summary>Clears the focused name field of the New Game menu and types name into it, a key a frame.</summary>
+        public static void TypeName(string name)
+        {
+            for (int i = 0; i < 8; i++) Press(Keys.Back);
+            foreach (char c in name) { Run(() => Sys.SetKeyChar(c)); Frames(1); }
+        }
+
+        public static ArrayList Top10Entries(GameMode top10) { return (ArrayList)Get(top10, "top10"); }
+
         /// <summary>Waits for the game's message loop to end; the next Run starts the game anew.</summary>
         public static bool StopWait() { return thread.Join(TimeSpan.FromSeconds(10)); }
     }

@@ -31,7 +31,6 @@ namespace Dravano.Tests
         static int Stones() { double h, t; int s; CurrentPlayer.GetInfo(out h, out t, out s); return s; }
         static double FlyTime() { double h, t; int s; CurrentPlayer.GetInfo(out h, out t, out s); return t; }
         static int Points() { return (int)Get(Engine, "gamepoints"); }
-        static ArrayList Top10Entries() { return (ArrayList)Get(Loop.Mode, "top10"); }
 
         [Fact]
         public void G01_StartShowsTheMainMenu()
@@ -48,8 +47,7 @@ namespace Dravano.Tests
             Click(Resources.NewGameMI);
             Assert.Contains("2", Titles());
             Assert.DoesNotContain("3", Titles());
-            for (int i = 0; i < 8; i++) Press(Keys.Back);
-            foreach (char c in "Ann") { Run(() => Sys.SetKeyChar(c)); Frames(1); }
+            TypeName("Ann");
             Click("", 0);
             Click(Resources.HardMI);
             Click("2");
@@ -145,7 +143,7 @@ namespace Dravano.Tests
             WalkUntil(Keys.Left, () => baby.IsInNest);
             Assert.True(Run(() => CurrentLevel.Finished));
             Until(() => Loop.Mode is Top10);
-            Top10.TopNode entry = (Top10.TopNode)Run(() => Top10Entries()[0]);
+            Top10.TopNode entry = (Top10.TopNode)Run(() => Top10Entries(Loop.Mode)[0]);
             Assert.Equal("Tester", entry.Name);
             Assert.True(entry.Points >= Settings.Default.FinishLevelPts);
         }
@@ -198,7 +196,7 @@ namespace Dravano.Tests
             Start(gl => new GameEngine(gl, "Slow", false, EnemyObj.ELevel.Easy, 2));
             Run(() => CurrentLevel.SetTime(0.2));
             Until(() => Loop.Mode is Top10, 15);
-            Top10.TopNode entry = (Top10.TopNode)Run(() => Top10Entries()[0]);
+            Top10.TopNode entry = (Top10.TopNode)Run(() => Top10Entries(Loop.Mode)[0]);
             Assert.Equal("Slow", entry.Name);
             Assert.False(entry.IsMale);
             Assert.Equal(0, (int)Get(Loop.Mode, "hightlighted"));
@@ -246,7 +244,7 @@ namespace Dravano.Tests
             });
             Start(gl => new Menu(gl));
             Click(Resources.Top10MI);
-            Assert.Equal(new[] { "Cid", "Bob" }, Run(() => Top10Entries().Cast<Top10.TopNode>().Select(n => n.Name).ToArray()));
+            Assert.Equal(new[] { "Cid", "Bob" }, Run(() => Top10Entries(Loop.Mode).Cast<Top10.TopNode>().Select(n => n.Name).ToArray()));
             Press(Keys.Space);
             Frames(1);
             Assert.IsType<Menu>(Loop.Mode);
@@ -297,8 +295,7 @@ namespace Dravano.Tests
         {
             Start(gl => new Menu(gl));
             Click(Resources.NewGameMI);
-            for (int i = 0; i < 8; i++) Press(Keys.Back);
-            foreach (char c in "Zed") { Run(() => Sys.SetKeyChar(c)); Frames(1); }
+            TypeName("Zed");
             Click("", 0);
             Click(Resources.MediumMI);
             Click(Resources.BackMI);

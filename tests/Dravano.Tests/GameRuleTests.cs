@@ -16,8 +16,6 @@ namespace Dravano.Tests
     /// <summary>The rules, branches and error paths the game jobs rest on.</summary>
     public class GameRuleTests : GameTest
     {
-        static ArrayList Entries(Top10 t) { return (ArrayList)Get(t, "top10"); }
-
         [Fact]
         public void ObjContainer_WhatIsAddedWhileLoopedJoinsAtUpdate_RemovalReachesBackgroundObjects()
         {
@@ -92,11 +90,11 @@ namespace Dravano.Tests
                 Assert.Equal(6, (int)Get(tie, "hightlighted"));
                 Top10 low = new Top10(gl, new Top10.TopNode("Low", false, 5));
                 Assert.Equal(-1, (int)Get(low, "hightlighted"));
-                string[] names = Entries(new Top10(gl)).Cast<Top10.TopNode>().Select(n => n.Name).ToArray();
+                string[] names = Top10Entries(new Top10(gl)).Cast<Top10.TopNode>().Select(n => n.Name).ToArray();
                 Assert.Equal(new[] { "P10", "P9", "P8", "P7", "P6", "P5", "Tie", "P4", "P3", "P2" }, names);
             });
             File.WriteAllText(Resources.Top10FileName, "no table");
-            Assert.Empty(Run(() => Entries(new Top10(new GameLoop()))));
+            Assert.Empty(Run(() => Top10Entries(new Top10(new GameLoop()))));
             File.Delete(Resources.Top10FileName);
         }
 
@@ -105,8 +103,7 @@ namespace Dravano.Tests
         {
             Start(gl => new Menu(gl));
             Click(Resources.NewGameMI);
-            for (int i = 0; i < 8; i++) Press(Keys.Back);
-            foreach (char c in "A1b c,defgh") { Run(() => Sys.SetKeyChar(c)); Frames(1); }
+            TypeName("A1b c,defgh");
             FieldInfo name = typeof(Menu).GetField("playerName", BindingFlags.NonPublic | BindingFlags.Static);
             Assert.Equal("Abcdef", name.GetValue(null));
             Click(Resources.BackMI);
