@@ -66,9 +66,12 @@ namespace Game
                 foreach (var obj in toremove) { objects.Remove(obj); backgroundobjects.Remove(obj); }
                 toremove.Clear();
             }
-            List<GameObj> added = toadd;
-            toadd = new List<GameObj>();
-            foreach (var obj in added) Add(obj);
+            if (toadd.Count > 0)
+            {
+                List<GameObj> added = toadd;
+                toadd = new List<GameObj>();
+                foreach (var obj in added) Add(obj);
+            }
         }
         /// <summary>
         /// Lista obiektow
