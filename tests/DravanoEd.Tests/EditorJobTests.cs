@@ -99,11 +99,16 @@ namespace DravanoEd.Tests
         {
             Map m = NewLevel(10, 8);
             Choose(2);
-            ClickCell(0, 0, MouseButtons.Right);
-            DragRow(2, 5, 6);
-            Assert.Equal(new[] { 2, 5, 6 }, new[] { m.nestStartX, m.nestEndX, m.nestY });
-            ClickCell(3, 6, MouseButtons.Right);
-            Assert.Equal(new[] { -1, -1, -1 }, new[] { m.nestStartX, m.nestEndX, m.nestY });
+            // Row 0 is also the nestY of a map with no nest; both maps get their nest in that one row.
+            DragRow(2, 5, 0);
+            Assert.Equal(new[] { 2, 5, 0 }, new[] { m.nestStartX, m.nestEndX, m.nestY });
+            ClickModal("AddMap", NewMapOf(10, 8));
+            Map m2 = EdMap;
+            DragRow(6, 8, 0);
+            Assert.Equal(new[] { 6, 8, 0 }, new[] { m2.nestStartX, m2.nestEndX, m2.nestY });
+            ClickCell(3, 0, MouseButtons.Right);
+            Assert.Equal(new[] { -1, -1, -1 }, new[] { m2.nestStartX, m2.nestEndX, m2.nestY });
+            Assert.Equal(new[] { 2, 5, 0 }, new[] { m.nestStartX, m.nestEndX, m.nestY });
         }
 
         [Fact]
