@@ -273,7 +273,7 @@ namespace DravanoEd
             }
             if (edMap != null)
             {
-                nestyd = edMap.nestStartX >= 0 ? edMap.nestY : -1;   // wiersz gniazda edytowanej mapy (mapa bez gniazda ma nestY 0)
+                nestyd = edMap.isNest ? edMap.nestY : -1;   // wiersz gniazda edytowanej mapy (mapa bez gniazda ma nestY 0)
                 mapWidth.Text = edMap.width.ToString();
                 mapHeight.Text = edMap.height.ToString();
                 // Map.Curr is static and is set to the edited map before drawing; coordinate

@@ -97,7 +97,7 @@ namespace Game
 		public int AllHeight { get { return FieldHeight * height; } }
 		
 		/// Czy mapa ma gniazdo?
-		private bool isNest { get { return nestStartX >= 0; } }
+		internal bool isNest { get { return nestStartX >= 0; } }
 		#endregion
 		
 		#region constructors
