@@ -84,6 +84,15 @@ namespace Dravano.Tests
             Run(() => Set(CurrentPlayer, "stones", 2));
             WalkUntil(Keys.ControlKey, () => Objects.Any(o => o is Stone));
             Assert.Equal(1, Run(() => Stones()));
+
+            // A stone thrown to the left starts upwards, as one thrown to the right does.
+            Stone first = Run(() => Objects.OfType<Stone>().FirstOrDefault());
+            Key(Keys.Left, true);
+            Frames(2);
+            Key(Keys.Left, false);
+            double vy = 0;
+            WalkUntil(Keys.ControlKey, () => Objects.OfType<Stone>().Where(s => s != first).Any(s => { vy = s.Vel.y; return true; }));
+            Assert.Equal(Settings.Default.StoneVelY, vy);
         }
 
         [Fact]

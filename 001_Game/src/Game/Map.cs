@@ -178,6 +178,7 @@ namespace Game
 			Curr.shfx = GSys.ScrWidth / 2 - followedPt.X;
 			Curr.shfy = GSys.ScrHeight / 2 - followedPt.Y;
 			CheckShf();
+			SetLUPt();
 		}
 
 		/// <summary>

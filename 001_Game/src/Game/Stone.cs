@@ -10,9 +10,10 @@ namespace Game {
 			pic = new Graphics.Img( Dravano.Resources.StonePic );
 			// Shifted by its own width so a left shot starts on the left of the spawn point.
 			if ( dir < 0 ) Pos.x -= Rect.Size.x;		// For left shot.
+			// Only the horizontal speed follows dir; both throws arc the same way vertically.
 			Vel = new Vector(
-				Dravano.Settings.Default.StoneVelX,
-				Dravano.Settings.Default.StoneVelY ) * dir;
+				Dravano.Settings.Default.StoneVelX * dir,
+				Dravano.Settings.Default.StoneVelY );
 			// The speed cap equals the launch speed, so rebounds can only slow it.
 			VMax.x = Math.Abs( Vel.x );
 			VMax.y = Dravano.Settings.Default.DefaultVMaxY;

@@ -61,6 +61,7 @@ namespace Graphics
 					GSys.GD.DrawImage(bmp, new Rectangle(p, Size),
 						framerects[aindex].Location.X, framerects[aindex].Location.Y,
 						Width, Height, GraphicsUnit.Pixel, ia);
+					ia.Dispose();
 				}
 			}
 		}

@@ -132,8 +132,10 @@ namespace Graphics
 
 		private static void SetBackBuffer()
 		{
-			// This runs on every resize. It replaces the buffer and the drawing surface and
-			// rebuilds the tiled background to the new size.
+			// This runs on every resize. It replaces the buffer and the drawing surface, freeing
+			// the old ones, and rebuilds the tiled background to the new size.
+			if (gd != null) gd.Dispose();
+			if (backbuffer != null) backbuffer.Dispose();
 			backbuffer = new Bitmap(gameform.Width, gameform.Height, PixelFormat.Format32bppPArgb);
 			gd = System.Drawing.Graphics.FromImage(backbuffer);
 			GenBackground();
@@ -141,6 +143,7 @@ namespace Graphics
 
 		private static void GenBackground()
 		{
+			if (backgroundimg != null) backgroundimg.Dispose();
 			backgroundimg = (Bitmap)backbuffer.Clone();
 
 			Bitmap img;
@@ -161,6 +164,8 @@ namespace Graphics
 				for (int x = 0; x < im_num_x; x++)
 					g.DrawImage(img, new Point(x * img.Width, y * img.Height));
 			}
+			g.Dispose();
+			img.Dispose();
 		}
 
 		public static void SetWindow(bool isfullscreen)
@@ -191,18 +196,18 @@ namespace Graphics
 		// Primitive Drawing Functions
 		public static void Rect(int x1, int y1, int x2, int y2, Color c)
 		{
-			GD.FillRectangle(new SolidBrush(c), x1, y1, x2 - x1, y2 - y1);
+			using (SolidBrush b = new SolidBrush(c)) GD.FillRectangle(b, x1, y1, x2 - x1, y2 - y1);
 		}
 
 		public static void Rect(int x1, int y1, Size s, Color c)
 		{
-			GD.FillRectangle(new SolidBrush(c), x1, y1, s.Width, s.Height);
+			using (SolidBrush b = new SolidBrush(c)) GD.FillRectangle(b, x1, y1, s.Width, s.Height);
 		}
 
 		public static void Rect(int x1, int y1, Size s, Color c1, Color c2, float angle)
 		{
-			LinearGradientBrush lgb = new LinearGradientBrush(new Rectangle(new Point(x1, y1), s), c1, c2, angle);
-			GD.FillRectangle(lgb, x1, y1, s.Width, s.Height);
+			using (LinearGradientBrush lgb = new LinearGradientBrush(new Rectangle(new Point(x1, y1), s), c1, c2, angle))
+				GD.FillRectangle(lgb, x1, y1, s.Width, s.Height);
 		}
 
 		public static Point Align(Rectangle r, Size s)
@@ -335,7 +340,9 @@ namespace Graphics
 												0, 0, ScrWidth, ScrHeight,
 												GraphicsUnit.Pixel,
 												ia);
+						ia.Dispose();
 					}
+					g.Dispose();
 				}
 			}
 			catch (Exception exc)

@@ -41,6 +41,7 @@ namespace Graphics
 				ia.SetColorMatrix(cm);
 				GSys.GD.DrawImage(bmp, new Rectangle(p, Size),
 					0, 0, Width, Height, GraphicsUnit.Pixel, ia);
+				ia.Dispose();
 			}
 		}
 	}

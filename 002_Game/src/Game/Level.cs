@@ -340,9 +340,9 @@ namespace System.Drawing
 		static public Color Parse(this Color c, string s)
 		{
 			Color r = Color.FromName(s);
-			// FromName gives alpha 0 for unknown names, which signals the "r;g;b" form written by
-			// StringEq.
-			if (r.A == 0) // not a known color, parse rgb!
+			// FromName gives alpha 0 and no known colour for unknown names, which signals the
+			// "r;g;b" form written by StringEq.
+			if (r.A == 0 && !r.IsKnownColor) // not a known color, parse rgb!
 			{
 				string[] rgb = s.Split(';');
 				r = Color.FromArgb(int.Parse(rgb[0]), int.Parse(rgb[1]), int.Parse(rgb[2]));

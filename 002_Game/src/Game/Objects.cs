@@ -294,9 +294,9 @@ namespace Game
             // thrower's side rather than overlapping it.
             if (dir < 0)
                 Pos.x -= Rect.Size.x;
-            // dir scales both components. For example, dir = -1 reverses both x and y of the
-            // configured velocity.
-            Vel = new Vector(Dravano.Settings.Default.StoneVelX, Dravano.Settings.Default.StoneVelY) * dir;
+            // dir scales only the x component, so a left throw (dir = -1) arcs up like a right
+            // one.
+            Vel = new Vector(Dravano.Settings.Default.StoneVelX * dir, Dravano.Settings.Default.StoneVelY);
 
             // The horizontal speed limit is the launch speed, so the stone never speeds up
             // horizontally.

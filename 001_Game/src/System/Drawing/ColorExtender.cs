@@ -12,8 +12,9 @@ namespace System.Drawing
 		public static Color Parse(this Color c, string s)
 		{
 			Color newc = Color.FromName(s);
-			// An unknown name gives a transparent colour, so the text is then parsed as "R;G;B".
-			if (newc.A == 0)
+			// An unknown name gives a transparent colour that is not a known one, so the text is
+			// then parsed as "R;G;B".
+			if (newc.A == 0 && !newc.IsKnownColor)
 			{
 				string[] par = s.Split(';');
 				newc = Color.FromArgb(int.Parse(par[0]), int.Parse(par[1]), int.Parse(par[2]));
