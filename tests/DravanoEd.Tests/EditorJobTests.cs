@@ -73,6 +73,12 @@ namespace DravanoEd.Tests
         [Fact]
         public void E04_ObjectsArePlacedAlignedAndDeleted()
         {
+            // A click on the panel of a level with no map yet has nothing to place on.
+            Click("nowyMenuItem");
+            Choose(0, "Fox");
+            ClickCell(3, 4);
+            Assert.Null(EdMap);
+
             Map m = NewLevel(10, 8);
             Choose(0, "Fox");
             ClickCell(3, 4);

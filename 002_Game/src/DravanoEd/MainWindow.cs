@@ -117,8 +117,9 @@ namespace DravanoEd
 
             // The "true" overload is used for the left-or-right test and for choosing the field;
             // the Objs branch checks the left button with "false" instead, so painting fields and
-            // placing objects may react differently to a held button.
-            if (Sys.GetMouseKey(MouseButtons.Left, true) || Sys.GetMouseKey(MouseButtons.Right, true)) // lewy lub prawy przycisk myszy wciśnięty
+            // placing objects may react differently to a held button. Without a map there is
+            // nothing to edit.
+            if (edMap != null && (Sys.GetMouseKey(MouseButtons.Left, true) || Sys.GetMouseKey(MouseButtons.Right, true))) // lewy lub prawy przycisk myszy wciśnięty
             {
                 if (EditType.SelectedIndex == (int)ETypes.Fields)  // pola
                 {
@@ -544,9 +545,9 @@ namespace DravanoEd
                 edLevel.Save("$tmp.xml");
                 try
                 {
-                    Process p = Process.Start("Dravano.exe", "$tmp.xml");
                     // The editor is blocked until the test game closes.
-                    p.WaitForExit();
+                    using (Process p = Process.Start("Dravano.exe", "$tmp.xml"))
+                        p.WaitForExit();
                 }
                 catch (Exception) { } // ew. brak gry
                 File.Delete("$tmp.xml");

@@ -75,6 +75,7 @@ namespace Game
                 return;
             }
             DrawAll();
+            DrawInfo();
             CheckKeys();
 
             // Physics only runs when fully faded in, except after death, so the world keeps moving

@@ -71,11 +71,14 @@ namespace Graphics
         static Bitmap defaultbitmap = new Bitmap(64, 64, PixelFormat.Format32bppPArgb);
         static System.Drawing.Graphics gd;
         /// <summary>
-        /// Rebuilds the back buffer at the control's current size; anything drawn earlier is lost.
+        /// Rebuilds the back buffer at the control's current size; anything drawn earlier is lost,
+        /// and the old buffer is freed.
         /// </summary>
         public static void Update(Control c)
         {
             gameform = c;
+            if (gd != null) gd.Dispose();
+            if (backbuffer != null) backbuffer.Dispose();
             backbuffer = new Bitmap(gameform.Width, gameform.Height, PixelFormat.Format32bppPArgb);
             gd = System.Drawing.Graphics.FromImage(backbuffer);
         }
@@ -83,9 +86,8 @@ namespace Graphics
 
         public static void Draw()
         {
-            System.Drawing.Graphics gformd = gameform.CreateGraphics();
-
-            gformd.DrawImage(backbuffer, new Point(0, 0));
+            using (System.Drawing.Graphics gformd = gameform.CreateGraphics())
+                gformd.DrawImage(backbuffer, new Point(0, 0));
         }
 
         //Game GSYS functions begin
@@ -114,18 +116,18 @@ namespace Graphics
 
         public static void Rect(int x1, int y1, int x2, int y2, Color c)
         {
-            GD.FillRectangle(new SolidBrush(c), x1, y1, x2 - x1, y2 - y1);
+            using (SolidBrush b = new SolidBrush(c)) GD.FillRectangle(b, x1, y1, x2 - x1, y2 - y1);
         }
 
         public static void Rect( int x1, int y1, Size s, Color c)
         {
-            GD.DrawRectangle(new Pen(c), x1, y1, s.Width, s.Height);
+            using (Pen p = new Pen(c)) GD.DrawRectangle(p, x1, y1, s.Width, s.Height);
         }
 
         public static void Rect(int x1, int y1, Size s, Color c1, Color c2, float angle)
         {
-            System.Drawing.Drawing2D.LinearGradientBrush brush = new System.Drawing.Drawing2D.LinearGradientBrush(new Rectangle(new Point(x1, y1), s), c1, c2, angle);
-            GD.FillRectangle(brush, x1, y1, s.Width, s.Height);
+            using (System.Drawing.Drawing2D.LinearGradientBrush brush = new System.Drawing.Drawing2D.LinearGradientBrush(new Rectangle(new Point(x1, y1), s), c1, c2, angle))
+                GD.FillRectangle(brush, x1, y1, s.Width, s.Height);
         }
 
         public static Point Align(Rectangle r, Size s)
@@ -266,7 +268,9 @@ namespace Graphics
                     attr.SetColorMatrix(mtx);
 
                     gamed.DrawImage(backbuffer, new Rectangle(new Point(0, 0), ScrSize), 0, 0, ScrWidth, ScrHeight, GraphicsUnit.Pixel,  attr);
+                    attr.Dispose();
                 }
+                gamed.Dispose();
             }
         }
 

@@ -74,6 +74,7 @@ namespace Graphics
             ImageAttributes iatts = new ImageAttributes();
             iatts.SetColorMatrix(cmatrix);
             GSys.GD.DrawImage(bmp, new Rectangle(p, Size), 0, 0, Width, Height, GraphicsUnit.Pixel, iatts);
+            iatts.Dispose();
         }
         public virtual Bitmap Bmp
         {
@@ -82,8 +83,8 @@ namespace Graphics
                 // Preview of the image centred on a 48x48 canvas. Larger images get negative
                 // offsets and are cropped. A new bitmap is made on each access.
                 Bitmap b = new Bitmap(DefSize.Width, DefSize.Height, PixelFormat.Format32bppPArgb);
-                System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(b);
-                g.DrawImage(bmp, (DefSize.Width - Width) / 2, (DefSize.Height - Height) / 2);
+                using (System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(b))
+                    g.DrawImage(bmp, (DefSize.Width - Width) / 2, (DefSize.Height - Height) / 2);
                 return b;
             }
         }
@@ -156,11 +157,14 @@ namespace Graphics
         {
             get
             {
+                // With no frames the preview is the whole sheet, as Draw shows it.
+                if (framerects.Count == 0)
+                    return base.Bmp;
                 Bitmap b = new Bitmap(Img.DefSize.Width, Img.DefSize.Height, PixelFormat.Format32bppPArgb);
-                System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(b);
                 // The preview always shows frame 0, but it is centred using the size of the
                 // current frame.
-                g.DrawImage(bmp, (Img.DefSize.Width - Width) / 2, (Img.DefSize.Height - Height) / 2, framerects[0], GraphicsUnit.Pixel);
+                using (System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(b))
+                    g.DrawImage(bmp, (Img.DefSize.Width - Width) / 2, (Img.DefSize.Height - Height) / 2, framerects[0], GraphicsUnit.Pixel);
                 return b;
             }
         }
@@ -192,6 +196,7 @@ namespace Graphics
             ImageAttributes iatts = new ImageAttributes();
             iatts.SetColorMatrix(cmatrix);
             GSys.GD.DrawImage(bmp, new Rectangle(p, Size), framerects[aindex].Location.X, framerects[aindex].Location.Y, Width, Height, GraphicsUnit.Pixel, iatts);
+            iatts.Dispose();
         }
 
         public void CreateFrames(int n, int m)

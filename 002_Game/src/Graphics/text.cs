@@ -39,7 +39,8 @@ namespace Graphics
         }
 
         /// <summary>
-        /// Builds a new font on every use from the current size and bold settings.
+        /// Builds a new font on every use from the current size and bold settings; the caller
+        /// disposes it.
         /// </summary>
         static System.Drawing.Font font
         {
@@ -51,7 +52,8 @@ namespace Graphics
         /// </summary>
         public static System.Drawing.Rectangle GetRect( int x, int y, string str)
         {
-            System.Drawing.SizeF sf = GSys.GD.MeasureString( str, font );
+            System.Drawing.SizeF sf;
+            using (System.Drawing.Font f = font) sf = GSys.GD.MeasureString( str, f );
             // Adds one pixel each way to make up for truncating the measured size.
             System.Drawing.Size s = new System.Drawing.Size((int)sf.Width + 1, (int)sf.Height + 1);
             switch (Align)
@@ -73,7 +75,9 @@ namespace Graphics
         public static void Draw(int x, int y, string str)
         {
             System.Drawing.Rectangle rct = GetRect( x, y, str);
-            GSys.GD.DrawString( str , font , new System.Drawing.SolidBrush( ForeColor), new System.Drawing.RectangleF( rct.X, rct.Y, rct.Width, rct.Height));
+            using (System.Drawing.Font f = font)
+            using (System.Drawing.SolidBrush b = new System.Drawing.SolidBrush( ForeColor))
+                GSys.GD.DrawString( str , f , b, new System.Drawing.RectangleF( rct.X, rct.Y, rct.Width, rct.Height));
         }
 
         /// <summary>
@@ -82,9 +86,15 @@ namespace Graphics
         public static void DoubleDraw(int x, int y, string str, int coloffset)
         {
             System.Drawing.Rectangle rct = GetRect(x, y, str);
-            GSys.GD.DrawString(str, font, new System.Drawing.SolidBrush( (System.Drawing.ColorExtender.OffsetRGB(ForeColor, coloffset))), new System.Drawing.RectangleF(rct.X + 2, rct.Y + 2, rct.Width, rct.Height));
-            GSys.GD.DrawString(str, font, new System.Drawing.SolidBrush((System.Drawing.ColorExtender.OffsetRGB(ForeColor, coloffset / 2))), new System.Drawing.RectangleF(rct.X + 1, rct.Y + 1, rct.Width, rct.Height));
-            GSys.GD.DrawString(str, font, new System.Drawing.SolidBrush(ForeColor), new System.Drawing.RectangleF(rct.X, rct.Y, rct.Width, rct.Height));
+            using (System.Drawing.Font f = font)
+            {
+                using (System.Drawing.SolidBrush b = new System.Drawing.SolidBrush( (System.Drawing.ColorExtender.OffsetRGB(ForeColor, coloffset))))
+                    GSys.GD.DrawString(str, f, b, new System.Drawing.RectangleF(rct.X + 2, rct.Y + 2, rct.Width, rct.Height));
+                using (System.Drawing.SolidBrush b = new System.Drawing.SolidBrush((System.Drawing.ColorExtender.OffsetRGB(ForeColor, coloffset / 2))))
+                    GSys.GD.DrawString(str, f, b, new System.Drawing.RectangleF(rct.X + 1, rct.Y + 1, rct.Width, rct.Height));
+                using (System.Drawing.SolidBrush b = new System.Drawing.SolidBrush(ForeColor))
+                    GSys.GD.DrawString(str, f, b, new System.Drawing.RectangleF(rct.X, rct.Y, rct.Width, rct.Height));
+            }
         }
     }
 }
