@@ -29,6 +29,10 @@ namespace DravanoEd.Tests
             Thread t = new Thread(() =>
             {
                 window = new MainWindow();
+                // Mono's file dialogs start in the folder they were last closed in, and where that folder is gone
+                // in the Desktop, with an error box where that is missing too; the tests' dialogs start in temp.
+                foreach (string d in new[] { "openFileDialog", "saveFileDialog" })
+                    ((FileDialog)Get(window, d)).InitialDirectory = Path.GetTempPath();
                 window.Shown += (s, e) => shown.Set();
                 Application.Run(window);
             }) { IsBackground = true };
@@ -37,8 +41,15 @@ namespace DravanoEd.Tests
             Assert.True(shown.Wait(TimeSpan.FromSeconds(30)), "the editor did not open");
         }
 
-        public static T Ui<T>(Func<T> f) { return (T)Window.Invoke(f); }
-        public static void Ui(Action a) { Window.Invoke(a); }
+        /// <summary>Runs f on the window's thread; a thread held by a dialog that no test answers fails the test, not the run.</summary>
+        public static T Ui<T>(Func<T> f)
+        {
+            MainWindow w = Window;
+            IAsyncResult r = w.BeginInvoke(f);
+            Assert.True(r.AsyncWaitHandle.WaitOne(TimeSpan.FromSeconds(60)), "the editor did not answer");
+            return (T)w.EndInvoke(r);
+        }
+        public static void Ui(Action a) { Ui<object>(() => { a(); return null; }); }
 
         public static object Get(object o, string name)
         {

@@ -199,10 +199,14 @@ namespace DravanoEd.Tests
                 game = Directory.GetDirectories("/proc").Select(d => Path.GetFileName(d)).Where(d => d.All(char.IsDigit))
                     .Select(int.Parse).FirstOrDefault(pid => CommandLine(pid).Contains("Dravano.exe\0$tmp.xml"));
             }
-            Assert.NotEqual(0, game);
-            Assert.Contains("Time=\"77\"", File.ReadAllText("$tmp.xml"));
-            Assert.False(r.IsCompleted);
-            Process.GetProcessById(game).Kill();
+            try
+            {
+                Assert.NotEqual(0, game);
+                Assert.Contains("Time=\"77\"", File.ReadAllText("$tmp.xml"));
+                Assert.False(r.IsCompleted);
+            }
+            // The editor waits for the game, so a game left running would hold it for the tests after this one.
+            finally { if (game != 0 && !r.IsCompleted) Process.GetProcessById(game).Kill(); }
             Assert.True(r.AsyncWaitHandle.WaitOne(TimeSpan.FromSeconds(20)));
             w.EndInvoke(r);
             Assert.False(File.Exists("$tmp.xml"));
