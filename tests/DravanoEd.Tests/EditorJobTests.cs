@@ -147,12 +147,12 @@ namespace DravanoEd.Tests
         [Fact]
         public void E08_GridAndAlignToGridAreSwitched()
         {
-            bool grid = Map.Site;
+            bool grid = Map.Grid;
             Click("siatkaMenuItem");
-            Assert.Equal(!grid, Map.Site);
+            Assert.Equal(!grid, Map.Grid);
             Assert.Equal(!grid, Ui(() => Field<ToolStripMenuItem>("siatkaMenuItem").Checked));
             Click("siatkaMenuItem");
-            Assert.Equal(grid, Map.Site);
+            Assert.Equal(grid, Map.Grid);
             bool align = Ui(() => Field<ToolStripMenuItem>("wyrownujMenuItem").Checked);
             Click("wyrownujMenuItem");
             Assert.Equal(!align, Ui(() => Field<ToolStripMenuItem>("wyrownujMenuItem").Checked));

@@ -4,7 +4,7 @@ namespace Game {
 	// Enemy object.
 	public abstract class EnemyObj : AnimatedObj {
 		public enum ELevel { Easy, Medium, Hard }
-		private const double magic = 4.0;
+		private const double horizontalWeight = 4.0;
 		private ELevel level;
 		private int points = 0;					// Points enemy can give player.
 
@@ -41,17 +41,17 @@ namespace Game {
 		protected virtual GameObj.EDir Update_Hard( Graph g ) {	// g- graph for A*
 			GameObj player = Map.Curr.Objc.FollowedObj;
 			Vector dest = player.NearestBound( Pos );
-			GameObj.EDir mvmd = g.OptimalDir( Map.Vec2MapCoord(FrontPos), Map.Vec2MapCoord(dest) );
+			GameObj.EDir dir = g.OptimalDir( Map.Vec2MapCoord(FrontPos), Map.Vec2MapCoord(dest) );
 
-			Move( mvmd );
+			Move( dir );
 			
-			return mvmd;
+			return dir;
 		}
 
 		protected GameObj.EDir XDirFromVec( Vector v ) {
 			// Horizontal wins unless vertical is over four times larger; e.g. (1, 3) gives Right,
 			// (1, 5) gives Down.
-			if ( magic * Math.Abs( v.x ) > Math.Abs( v.y ) ) {
+			if ( horizontalWeight * Math.Abs( v.x ) > Math.Abs( v.y ) ) {
 				return ( v.x > 0 ) ? EDir.Right : EDir.Left;
 			} else return EDir.Down;
 		}

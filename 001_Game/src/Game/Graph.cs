@@ -15,7 +15,7 @@ namespace Game
         /// <summary>
         /// Dana ziarnowa dla generatora
         /// </summary>
-        static public int Seed { get { return dn; } set { dn = value; } }
+        static public int Seed { get { return seed; } set { seed = value; } }
         
         /// <summary>
         /// Konstruktor
@@ -244,6 +244,6 @@ namespace Game
         private byte[,] A;
         private int n;
         private int m;
-        private static int dn;
+        private static int seed;
     }
 }

@@ -37,8 +37,8 @@ namespace Game {
 			// Accelerates straight at the player, so the Hawk flies toward it in both axes.
 			Acc = VecToPlayer() * Dravano.Settings.Default.HawkAcc;
 
-			EDir mvmd = ( Acc.x > 0 ) ? EDir.Right : EDir.Left;
-			base.Move( mvmd );
+			EDir dir = ( Acc.x > 0 ) ? EDir.Right : EDir.Left;
+			base.Move( dir );
 		}
 
 		protected override void Update_Hard() {

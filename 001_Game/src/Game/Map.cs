@@ -82,8 +82,8 @@ namespace Game
 			new Graphics.Img(Resources.PlatformPic), 
 		};
 
-		static Map dr;
-		public static Map Curr { get { return dr; } set { dr = value; } }
+		static Map curr;
+		public static Map Curr { get { return curr; } set { curr = value; } }
         public Vector FollowedPos { get { return followedPos; } }
         public Vector LStart { get { return mapLStart; } }
         public Vector RStart { get { return mapRStart; } }
@@ -388,15 +388,15 @@ namespace Game
 		// player-nek
 		public static Graph Platform_Graph(Vector pos)
 		{
-			Graph noTrapGraphCopy = Map.Generic_Graph();
+			Graph g = Map.Generic_Graph();
 			int y = Map.Vec2MapCoord(pos).Y;
-			foreach (Point v in noTrapGraphCopy)
+			foreach (Point v in g)
 			{
-				if (noTrapGraphCopy.IsVertex(new Point(v.X, v.Y + 1)) || v.Y != y ||
-					noTrapGraphCopy.VertexDesc(v) == CellTrap)
-						noTrapGraphCopy.DelVertex(v);
+				if (g.IsVertex(new Point(v.X, v.Y + 1)) || v.Y != y ||
+					g.VertexDesc(v) == CellTrap)
+						g.DelVertex(v);
 			}
-			return noTrapGraphCopy;
+			return g;
 		}
 
 		#endregion GRAFSZERU ================================================

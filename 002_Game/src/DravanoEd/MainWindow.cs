@@ -515,8 +515,8 @@ namespace DravanoEd
         /// <summary>Włączenie/wyłączenie siatki w mapie.</summary>
         private void siatkaMenuItem_Click(object sender, EventArgs e)
         {
-            Map.Site = !Map.Site;
-            siatkaMenuItem.Checked = Map.Site;
+            Map.Grid = !Map.Grid;
+            siatkaMenuItem.Checked = Map.Grid;
             Aktualizuj();
         }
 

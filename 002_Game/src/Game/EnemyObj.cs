@@ -12,7 +12,7 @@ namespace Game
         /// <summary>
         /// Weight for horizontal movement: x wins unless |y| exceeds 4 times |x|.
         /// </summary>
-        private const double magic = 4.0;
+        private const double horizontalWeight = 4.0;
         ELevel level;
         public ELevel Level { get { return level; } }
 
@@ -62,13 +62,13 @@ namespace Game
         {
             GameObj obj = Map.Curr.Objc.FollowedObj;
             Vector FollowedObjPos = obj.NearestBound(Pos);
-            GameObj.EDir gdir = g.OptimalDir( Map.Vec2MapCoord(resPos), Map.Vec2MapCoord( FollowedObjPos), EDir.None);
+            GameObj.EDir gdir = g.OptimalDir( Map.Vec2MapCoord(BackPos), Map.Vec2MapCoord( FollowedObjPos), EDir.None);
             Move(gdir);
             return gdir;
         }
         protected EDir XDirFromVec( Vector v )
         {
-            if (magic * Math.Abs(v.x) > Math.Abs(v.y))
+            if (horizontalWeight * Math.Abs(v.x) > Math.Abs(v.y))
             {
                 if (v.x > 0)
                     return EDir.Right;

@@ -295,10 +295,10 @@ namespace Game
             obj.IsOnGround = false;
             obj.IsCollision = false;
 
-            while(CheckBounds2(obj)) ;
+            while(ResolveTileCollision(obj)) ;
         }
 
-        private bool CheckBounds2(AnimatedObj obj)
+        private bool ResolveTileCollision(AnimatedObj obj)
         {
             Point p1 = Map.Vec2MapCoord(obj.Pos);
             Point p2 = Map.Vec2MapCoord(obj.Rect.RBLocation);

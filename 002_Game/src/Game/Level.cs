@@ -96,27 +96,27 @@ namespace Game
 			
 			// Kept so the followed object and anchored ducklings can be moved out of it after
 			// Map.Curr changes.
-			ObjContainer prevMap = Map.Curr.Objc; // we need to pick up the player from previous map place
+			ObjContainer prevObjc = Map.Curr.Objc; // we need to pick up the player from previous map place
 			
 			Map.Curr = maps[no];
 			mapno = no;
 			
-			GameObj root = prevMap.FollowedObj;
-			prevMap.DelFollowed();
-			Map.Curr.Objc.AddFollowed(root);
+			GameObj followed = prevObjc.FollowedObj;
+			prevObjc.DelFollowed();
+			Map.Curr.Objc.AddFollowed(followed);
 			
-			if (root is Player)
+			if (followed is Player)
 			{
-				(root as Player).Objc = Map.Curr.Objc;
-				root.Pos = fpos;
+				(followed as Player).Objc = Map.Curr.Objc;
+				followed.Pos = fpos;
 				// Anchored ducklings move with the player and are parked off-screen until their
 				// replayed moves place them again.
-				foreach (GameObj p in prevMap.Objects) // picking up those ducks
+				foreach (GameObj p in prevObjc.Objects) // picking up those ducks
 				{
 					BabyDuck duck = p as BabyDuck;
 					if (duck != null && duck.Anchored)
 					{
-						prevMap.Del(duck);
+						prevObjc.Del(duck);
 						Map.Curr.Objc.Add(duck);
 						// Parks the duckling off-screen until its first queued move places it.
 						duck.Pos = new Vector(-1000,-1000);
@@ -126,7 +126,7 @@ namespace Game
 					}
 				}
 				// Updated after the transfer, so the removals from the previous map are applied.
-				prevMap.Update();
+				prevObjc.Update();
 			}
 		}
 		

@@ -35,7 +35,7 @@ namespace Game
 				new Img(Resources.PlatformPic)};
 		
 		/// Czy zaznaczyć granice pól na ekranie.
-		public static bool Site = false;
+		public static bool Grid = false;
 		#endregion
 
 		public int width, height;
@@ -178,7 +178,7 @@ namespace Game
 							p.Offset(0, -upgrassYOffs);
 						}
 					}
-					if(Site)
+					if(Grid)
 						GSys.Rect(p.X, p.Y, fieldpic[0].Size, Color.Black);
 					// The nest picture goes in the free row just above the nest level, between
 					// nestStartX and nestEndX inclusive; with no nest nestY is 0 and nestEndX is
@@ -243,18 +243,18 @@ namespace Game
 		
 		private static void SetLUPt()
 		{
-			int shfx = Map.ScrWidth;
-			int shfy = Map.ScrHeight;
-			if(shfx < GSys.ScrWidth)
-				shfx = (GSys.ScrWidth - shfx) / 2;
+			int x = Map.ScrWidth;
+			int y = Map.ScrHeight;
+			if(x < GSys.ScrWidth)
+				x = (GSys.ScrWidth - x) / 2;
 			else
-				shfx = Curr.shfx;
-			if(shfy < GSys.ScrHeight)
-				shfy = (GSys.ScrHeight - shfy) / 2;
+				x = Curr.shfx;
+			if(y < GSys.ScrHeight)
+				y = (GSys.ScrHeight - y) / 2;
 			else
-				shfy = Curr.shfy;
+				y = Curr.shfy;
 			
-			lupt = new Point(shfx, shfy);
+			lupt = new Point(x, y);
 		}
 		#endregion
 		

@@ -137,7 +137,7 @@ namespace Game
         public double Friction { get; set; }
         public bool IsOnGround { get; set; }
         public bool IsCollision { get; set; }
-        protected Vector resPos
+        protected Vector BackPos
         {
             get
             {

@@ -41,10 +41,10 @@ namespace Game {
       // mode.
       base.Move(XDirFromVec(VecToPlayer()));
       yturn = EDir.Down;
-      Update_Hard(Map.Platform_Graph(resPos));
+      Update_Hard(Map.Platform_Graph(BackPos));
       // Only hard mode steps the timer here; easy and medium never step it in this class.
       shottimer.Step();
-      Point p = Map.Vec2MapCoord(resPos);
+      Point p = Map.Vec2MapCoord(BackPos);
       // Shoots only when on the same map row as the followed position.
       if(p.Y == Map.Vec2MapCoord(Map.Curr.FollowedPos).Y) {
         Shot();

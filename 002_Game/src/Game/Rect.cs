@@ -60,24 +60,24 @@ namespace Game
             {
                 // Scales the motion vector to the part that closes the vertical gap.
                 vv = (r.Top - next.Bottom) / mv.y * mv;
-                hxdir = EDir.Bottom;
+                hydir = EDir.Bottom;
             }
             else if ( mv.y < 0 && r.Bottom - next.Top < 0)
             {
                 vv = ( r.Bottom - next.Top )/ mv.y * mv;
-                hxdir = EDir.Top;
+                hydir = EDir.Top;
             }
 
             if( mv.x < 0 && r.Right - next.Left < 0)
             {
                 hv = (r.Right - next.Left)/mv.x * mv;
-                hydir = EDir.Left;
+                hxdir = EDir.Left;
             }
             
             else if( mv.x > 0 && r.Left - next.Right > 0)
             {
                 hv = (r.Left - next.Right) / mv.x * mv;
-                hydir = EDir.Right;
+                hxdir = EDir.Right;
             }
                 
 
@@ -86,7 +86,7 @@ namespace Game
             // wins.
             if (vv.Length > hv.Length)
             {
-                hitdir = hxdir;
+                hitdir = hydir;
 
                 if (hitdir == EDir.Bottom)
                     ny = r.Location.y  - this.Size.y * 1.0001;
@@ -95,7 +95,7 @@ namespace Game
             }
             else
             {
-                hitdir = hydir;
+                hitdir = hxdir;
                
                 if (hitdir == EDir.Right)
                     nx = r.Location.x - this.Size.x * 1.0001;

@@ -29,16 +29,16 @@ namespace Graphics
         }
 
         public delegate void FrameFunc();
-        static FrameFunc z;
+        static FrameFunc framefuncs;
         static event FrameFunc frame
         {
             add
             {
-                z += value;
+                framefuncs += value;
             }
             remove
             {
-                z -= value;
+                framefuncs -= value;
             }
             
         }
@@ -111,7 +111,7 @@ namespace Graphics
 
         public static void AddFrameFunc( FrameFunc f )
         {
-            z += f;
+            framefuncs += f;
         }
 
         public static void Rect(int x1, int y1, int x2, int y2, Color c)
@@ -240,8 +240,8 @@ namespace Graphics
             Game.Sys.StartFrame();
             if (!paused)
             {
-                if (z != null)
-                    z();
+                if (framefuncs != null)
+                    framefuncs();
                 
                 updatefade();
 
