@@ -123,7 +123,7 @@ namespace Game
 
 		protected void CreateFrames()
 		{
-			if (pic as Animation is Animation)
+			if (pic is Animation)
 			{
 				Animation anim = pic as Animation;
 				anim.CreateFrames(2, 1);

@@ -207,15 +207,12 @@ namespace Game
 			GSys.Rect(0, 0, infosize.Width, infosize.Height, Color.Black);
 			Map.UpdateFollowedPos(Map.Curr.Objc.FollowedObj);
 			level.DrawBackground();
-			GameObj obj;
-			foreach (object o in Map.Curr.Objc.BackgroundObjects)
+			foreach (GameObj obj in Map.Curr.Objc.BackgroundObjects)
 			{
-				obj = o as GameObj;
 				obj.Draw();
 			}
-			foreach (object o in Map.Curr.Objc.Objects)
+			foreach (GameObj obj in Map.Curr.Objc.Objects)
 			{
-				obj = o as GameObj;
 				obj.Draw();
 			}
 			Map.Curr.Draw();

@@ -134,9 +134,9 @@ namespace Game
 					{
 						Point p = Map2ScrCoord(new Point(j, i));
 						fieldpic[(int)fields[i, j]].Draw(p);
-						// Only Ground and Grass tiles (values below 2) with open air above get a
+						// Only Ground and Grass tiles (values below Brick) with open air above get a
 						// grass strip. Over the nest span that strip is drawn as the nest.
-						if (i > 0 && (int)fields[i, j] < 2 && fields[i - 1, j] == EField.Free)
+						if (i > 0 && fields[i, j] < EField.Brick && fields[i - 1, j] == EField.Free)
 						{
 							p.Y += upgrassYOffs;
 							if (i - 1 == nestY && j >= nestStartX && j <= nestEndX)

@@ -688,8 +688,8 @@ namespace Game
         void DrawCursor()
         {
             Point p = Sys.GetMousePos();
-            // Half-transparent cursor: alpha 50/100 = 0.5.
-            cursor.Alpha = 50 * 1.0 / 100;
+            // Half-transparent cursor.
+            cursor.Alpha = 0.5;
             cursor.Draw(new Point(p.X - cursor.Width / 2,
                 p.Y - cursor.Height / 2));
         }

@@ -266,7 +266,7 @@ namespace Game
         {
             Animation ani = new Animation(ismale?Resources.MaleDuckPic:
                 Resources.FemaleDuckPic);
-            ani.CreateFrames(2, 1); ;
+            ani.CreateFrames(2, 1);
             ani.Frame = ismale ? 1 : 0;
 
             return ani;
@@ -298,9 +298,9 @@ namespace Game
             {
                 stones--;
 
-                // The direction is -1 when xturn is its zero value and +1 otherwise.
+                // The direction is -1 when facing left and +1 otherwise.
                 new Stone(FrontPos, 
-                    (int)xturn==0 ? -1 : +1, objc, this);
+                    xturn == EDir.Left ? -1 : +1, objc, this);
             }
         }
 
@@ -332,17 +332,14 @@ namespace Game
             List<BabyDuck> ducks = new List<BabyDuck>();
             foreach (BabyDuck d in babyducks)
             {
-                bd = d;
-
-                if (!bd.Anchored)
-                    ducks.Add(bd);
+                if (!d.Anchored)
+                    ducks.Add(d);
             }
             foreach (BabyDuck d in ducks)
             {
-                bd = d;
                 collectedpoints += 
                     Settings.Default.CollectBabyDuckPts;
-                babyducks.Remove(bd);
+                babyducks.Remove(d);
             }
         }
 

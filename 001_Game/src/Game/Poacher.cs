@@ -89,8 +89,8 @@ namespace Game {
                 // The arrow starts 40% of the sprite height below the front position, e.g. 20
                 // pixels lower for a 50-pixel-tall sprite.
                 pos.y += Rect.Size.y * 0.4;
-                // xturn 0 fires to the left (-1) and any other value to the right (+1).
-                new Arrow(pos, (int)xturn == 0 ? -1 : 1, objc);
+                // Facing left fires to the left (-1), any other facing to the right (+1).
+                new Arrow(pos, xturn == EDir.Left ? -1 : 1, objc);
             }
         }
     }

@@ -12,8 +12,8 @@ namespace Game
 	/// </summary>
 	public static class Sys
 	{
-		static bool[] keytab = new bool[256];
-		static bool[] mousekeytab = new bool[3];
+		static bool[] keytab = new bool[nkeys];
+		static bool[] mousekeytab = new bool[nmousekeys];
 		static char charKey;
 		const int nkeys = 256;
 		const int nmousekeys = 3;
@@ -77,8 +77,7 @@ namespace Game
 
 		public static bool GetKey(System.Windows.Forms.Keys key)
 		{
-			bool state = keytab[(int)key];
-			return state;
+			return keytab[(int)key];
 		}
 
 		/// <summary>

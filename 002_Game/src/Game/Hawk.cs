@@ -37,7 +37,7 @@ namespace Game
         {
             Acc = VecToPlayer() * Dravano.Settings.Default.HawkAcc;
             // Faces right when accelerating right, else left.
-            EDir dir = (EDir)(Acc.x > 0 ? 1 : 0);
+            EDir dir = Acc.x > 0 ? EDir.Right : EDir.Left;
             base.Move( dir);
         }
 

@@ -185,11 +185,11 @@ namespace Game
                 // Frame 1 faces left and frame 0 faces right, matching the two frames cut by
                 // CreateFrames. This needs pic to be an Animation.
                 case EDir.Left:
-                    ((pic as Animation)).Frame = 1;
+                    (pic as Animation).Frame = 1;
                     xturn = dir;
                     break;
                 case EDir.Right:
-                    ((pic as Animation)).Frame = 0;
+                    (pic as Animation).Frame = 0;
                     xturn = dir;
                     break;
                 
@@ -254,7 +254,7 @@ namespace Game
         {
             if (pic is Animation)
             {
-                Animation anim = (pic as Animation);
+                Animation anim = pic as Animation;
                 // Two frames side by side: frame 0 is the right half and frame 1 is the left half
                 // of the sheet.
                 anim.CreateFrames(2, 1);

@@ -55,8 +55,8 @@ namespace Game {
         Vector v = FrontPos;
         // Raises the arrow 0.4 of the sprite height from the front position.
         v.y += Rect.Size.y * 0.4;
-        // Direction 0 fires to the left (-1), anything else to the right.
-        new Arrow(v, (int)xturn == 0 ? -1 : 1, objc);
+        // Facing left fires to the left (-1), anything else to the right.
+        new Arrow(v, xturn == EDir.Left ? -1 : 1, objc);
       }
     }
   }

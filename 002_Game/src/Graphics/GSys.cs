@@ -184,7 +184,7 @@ namespace Graphics
             }
             isfading = true;
             // The time is split in two halves: fade out, then fade in.
-            fadetime = fadet*0.5; ;
+            fadetime = fadet*0.5;
             fadedir = -1;
             // Starts part-way in so a fade begun from a dimmed screen does not jump; with Fade 1
             // and fadewait 0.25 fadecurr is 0.
