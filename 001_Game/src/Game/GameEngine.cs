@@ -30,7 +30,7 @@ namespace Game
 		private Vector gravity = new Vector(0, Settings.Default.Gravity);
 		//Poziom
 		private Level level;
-		//Stae sterowania
+		//Stałe sterowania
 		private bool nocollision = false;
 		private int levelno = 0;
 		private bool newlevel = true;
@@ -319,7 +319,7 @@ namespace Game
 			if (myobj is DummyObj || nocollision) return;	// obiekt duch nie koliduje
 			foreach (GameObj obj in Map.Curr.Objc.Objects)
 			{
-				if (obj == myobj || obj is DummyObj) continue;	// nie kolidowaæ z siebie samym
+				if (obj == myobj || obj is DummyObj) continue;	// nie kolidować z siebie samym
 				Rectangle r = myobj.Rectangle;
 				if (r.IntersectsWith(obj.Rectangle))
 				{
@@ -337,12 +337,12 @@ namespace Game
 			obj.IsOnGround = false;
 			obj.IsCollision = false;
 
-			//Trzeba sprawdzaæ kolizjê a¿ do skutku, bo odsuwanie na inne fo pole mo¿e
-			//spowodowaæ nowe kolizje
-			while (CheckBounds2(obj)) ;
+			//Trzeba sprawdzać kolizję aż do skutku, bo odsuwanie na inne fo pole może
+			//spowodować nowe kolizje
+			while (ResolveTileCollision(obj)) ;
 		}
 		
-		private bool CheckBounds2(AnimatedObj obj)
+		private bool ResolveTileCollision(AnimatedObj obj)
 		{
 			double allowerr = 0.01;	// dokadnosc maksymalnej wichajster kolizji
 			Point bl = Map.Vec2MapCoord(obj.Pos);
@@ -382,7 +382,7 @@ namespace Game
 							// Overlapping the tile in both the previous and current frame means it
 							// passed into the wall; ordinary objects die then.
 							if (oldrect.IntersectsWith(Map.Map2ScrRect(new Point(x, y))))
-							{	//Obiekt przedar sie przez scianê
+							{	//Obiekt przedar sie przez scianę
 								if (!(obj is DummyObj)) obj.IsAlive = false;
 							}
 							else {
@@ -405,7 +405,7 @@ namespace Game
 			// Pause or Escape pressed while paused or asking to quit goes back to play, but Pause
 			// cannot cancel the quit question.
 			if ((exitmode == EExitMode.Pause || exitmode == EExitMode.Escape) &&
-				(em == EExitMode.Pause || em == EExitMode.Escape)) // prze³¹czenie pauzy
+				(em == EExitMode.Pause || em == EExitMode.Escape)) // przełączenie pauzy
 			{
 				if (exitmode == EExitMode.Escape && exitmode != em) return;
 				exitmode = EExitMode.None;
@@ -486,12 +486,12 @@ namespace Game
 				Text.Align = Text.EAlign.Right;
 				Text.DoubleDraw(infosize.Width, ypos,
 								gamepoints.ToString(Settings.Default.PointsFormat), 64);
-				// czas do ko³ca levela
+				// czas do końca levela
 				if (level.TimeToEnd < 5)
 					Text.ForeColor = Settings.Default.InfoStripTextColor2;
 				Text.DoubleDraw(Settings.Default.TimeToEndInfoPosX, ypos,
 								Timer.Format(level.TimeToEnd), level.TimeToEnd < 5 ? -64 : 64);
-				// Imiê postaci
+				// Imię postaci
 				Text.ForeColor = Settings.Default.InfoStripTextColor1;
 				Text.Align = Text.EAlign.Left;
 				Text.Size = Text.ESize.Small;

@@ -41,32 +41,32 @@ namespace Game
         public void SetMap(int no, Vector fpos)
         {
             if (no < 0 || mapno == no || no > maps.Count - 1) return;
-            ObjContainer oo = Map.Curr.Objc;
+            ObjContainer prevObjc = Map.Curr.Objc;
             Map.Curr = maps[no];
             mapno = no;
-            GameObj go = oo.FollowedObj;
-            oo.DelFollowed();
-            Map.Curr.Objc.AddFollowed(go);
-            if (go is Player)
+            GameObj followed = prevObjc.FollowedObj;
+            prevObjc.DelFollowed();
+            Map.Curr.Objc.AddFollowed(followed);
+            if (followed is Player)
             {
-                (go as Player).Objc = Map.Curr.Objc;
-                go.Pos = fpos;
-                // Items are only removed from oo here; Del is presumably deferred until
-                // oo.Update() runs afterwards, so iterating and removing in the same loop is
+                (followed as Player).Objc = Map.Curr.Objc;
+                followed.Pos = fpos;
+                // Items are only removed from prevObjc here; Del is deferred until
+                // prevObjc.Update() runs afterwards, so iterating and removing in the same loop is
                 // allowed.
-                foreach (GameObj g in oo.Objects)
+                foreach (GameObj g in prevObjc.Objects)
                     if (g is BabyDuck)
                     {
                         BabyDuck d = g as BabyDuck;
                         if (d.Anchored)
                         {
-                            oo.Del(d);
+                            prevObjc.Del(d);
                             Map.Curr.Objc.Add(d);
                             d.Pos = new Vector(-1000, -1000);
                             d.Anchor(d.Delay);
                         }
                     }
-                oo.Update();
+                prevObjc.Update();
             }
             Map.SetFollowedPosCenter();
         }

@@ -243,7 +243,7 @@ namespace Game
                     Map.Curr.Objc.Del(mainObj);
                 }
             }
-            // Called after the loop, presumably to apply the Del calls made while iterating.
+            // Called after the loop, to apply the Del calls made while iterating.
             Map.Curr.Objc.Update();
         }
 

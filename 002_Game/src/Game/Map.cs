@@ -509,9 +509,9 @@ namespace Game
 							i++;
 						}
 						
-						// Map carries six attributes without a nest (Width, Height, LStart,
-						// RStart, Fields and the reader's count), and more only when Save wrote
-						// the three nest attributes, so this count decides which constructor runs.
+						// Map carries five attributes without a nest (Width, Height, LStart,
+						// RStart and Fields), and more only when Save wrote the three nest
+						// attributes, so this count decides which constructor runs.
 						if(xml.AttributeCount > 5) {
 							int nsx = Int32.Parse(xml.GetAttribute(aNestStartX));
 							int nex = Int32.Parse(xml.GetAttribute(aNestEndX));
